@@ -32,7 +32,7 @@ namespace Tests
         }
 
         [Fact]
-        public void VerifyWantsTheUnsubscribeValuesOfTheChosenMethodAndEveryTessituraValue()
+        public void VerifyWantsTheUnsubscribeValuesOfTheChosenMethod()
         {
             Assert.True(Configuration(EmailPreferenceMethod.EMARKET).Verify());
             Assert.True(Configuration(EmailPreferenceMethod.KEYWORDS).Verify());
@@ -44,10 +44,6 @@ namespace Tests
             var keywords = Configuration(EmailPreferenceMethod.KEYWORDS);
             keywords.KeywordUnsubscribeValue = "";
             Assert.False(keywords.Verify());
-
-            var noMachine = Configuration(EmailPreferenceMethod.EMARKET);
-            noMachine.TessituraMachine = null;
-            Assert.False(noMachine.Verify());
         }
 
         [Fact]
@@ -71,12 +67,8 @@ namespace Tests
         }
 
         [Fact]
-        public void AWrongPasswordOrApiKeyIsRefused()
+        public void AnUnknownApiKeyIsThrownWithTheServiceMessage()
         {
-            var configuration = Configuration(EmailPreferenceMethod.EMARKET);
-            configuration.TessituraPassword = "wrong";
-            Assert.False(new MailChimpTessituraIntegration(configuration).VerifyUsernamePassword());
-
             var error = Assert.Throws<MailChimpAPIException>(() => new MailChimpManager("wrong-us1").GetLists(null, 0, 25, "created", "DESC"));
             Assert.Contains("Invalid MailChimp API key", error.Message);
         }

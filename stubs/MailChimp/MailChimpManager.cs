@@ -50,10 +50,9 @@ namespace MailChimp
             return Call<SegmentResult>("lists/segments", new { id = listId, type = segmentType });
         }
 
-        // Returns the new segment's ID.
-        public int AddStaticSegment(string listId, string segmentName)
+        public void AddStaticSegment(string listId, string segmentName)
         {
-            return Call<JObject>("lists/static-segment-add", new { id = listId, name = segmentName }).Value<int>("id");
+            Call<JObject>("lists/static-segment-add", new { id = listId, name = segmentName });
         }
 
         public BatchSubscribeResult BatchSubscribe(string listId, IEnumerable<string> emails, bool doubleOptIn, bool updateExisting)

@@ -17,7 +17,6 @@ namespace Tessitura.Service.Client
     // One e-mail address of a constituent in a list.
     public class ListContent
     {
-        public int ConstituentId { get; set; }
         public string Address { get; set; }
     }
 

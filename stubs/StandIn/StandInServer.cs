@@ -51,7 +51,7 @@ namespace StandIn
                     {
                         context = listener.GetContext();
                     }
-                    catch (HttpListenerException)
+                    catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException)
                     {
                         // Stopped.
                         return;

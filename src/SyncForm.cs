@@ -78,7 +78,7 @@ namespace Tessitura_MailChimp
                 TessituraPassword = TessituraPassword.Text,
                 TessituraUserGroup = TessituraUserGroup.Text,
                 MailChimpAPIKey = this.MailChimpAPIKey,
-                MailChimpListID = MailChimpList.SelectedValue.ToString(),
+                MailChimpListID = Convert.ToString(MailChimpList.SelectedValue),
                 MailChimpSegmentID = Convert.ToInt32(MailChimpSegment.SelectedValue),
                 EmailPreference = this.ConfiguredEmailPreference,
                 KeywordUnsubscribe = this.UnsubscribeKeyword,
@@ -221,6 +221,13 @@ namespace Tessitura_MailChimp
 
         private void NewSegment_Click(object sender, EventArgs e)
         {
+            // No list is chosen before the lists have loaded.
+            if (MailChimpList.SelectedValue == null)
+            {
+                MessageBox.Show("Please choose a MailChimp list first.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
             NewSegmentForm naf = new NewSegmentForm(MailChimpAPIKey, MailChimpList.SelectedValue.ToString());
             DialogResult resultOfThisForm = naf.ShowDialog();
 
@@ -250,6 +257,14 @@ namespace Tessitura_MailChimp
 
         private void SyncWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            // A failed sync keeps the last sync date, so the next sync covers the same period again.
+            if (e.Error != null)
+            {
+                Cursor.Current = Cursors.Default;
+                MessageBox.Show("Sync failed: " + e.Error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
             //Update config file tracking last sync date
             System.Configuration.Configuration configFile = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             AppSettingsSection settings = configFile.AppSettings;
@@ -259,8 +274,6 @@ namespace Tessitura_MailChimp
             settings.Settings.Add("LastSyncDate", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             configFile.Save(ConfigurationSaveMode.Modified);
 
-            // The date is stamped whenever the worker finishes, whether or not Sync threw, since
-            // e.Error is not checked.
             LastSyncDate.SetDate(DateTime.Now);
                 
             MessageBox.Show("Sync complete!", "Complete", MessageBoxButtons.OK, MessageBoxIcon.Information);

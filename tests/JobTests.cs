@@ -47,9 +47,11 @@ namespace Tests
         }
 
         [Fact]
-        public void NewSegmentRefusesAnEmptyNameAndCancelChangesNothing()
+        public void NewSegmentRefusesNoListAndAnEmptyNameAndCancelChangesNothing()
         {
-            SyncForm form = StartProgram();
+            SyncForm form = StartProgram(waitForLists: false);
+            Click(form, "NewSegment_Click");
+            Pump(() => Control<ComboBox>(form, "MailChimpList").Enabled);
             Control<ComboBox>(form, "MailChimpList").SelectedIndex = 1;
             OnNewSegment = dialog =>
             {
@@ -60,7 +62,7 @@ namespace Tests
 
             Click(form, "NewSegment_Click");
 
-            Assert.Equal(new[] { "Please enter a name for the new segment." }, Messages);
+            Assert.Equal(new[] { "Please choose a MailChimp list first.", "Please enter a name for the new segment." }, Messages);
             Assert.Single(StandIn.MailChimpData["Lists"][0]["segments"]);
         }
 
@@ -116,20 +118,31 @@ namespace Tests
         }
 
         [Fact]
-        public void SyncRefusesMissingInputAndAWrongPassword()
+        public void SyncRefusesMissingInputAndAWrongPasswordAndReportsAFailedSync()
         {
-            SyncForm form = StartProgram();
+            // Before the MailChimp lists have loaded, no list is chosen.
+            SyncForm form = StartProgram(waitForLists: false);
             Click(form, "SyncEmails_Click");
+            Pump(() => Control<ComboBox>(form, "MailChimpList").Enabled);
             Click(form, "TessituraURLSet_Click");
             Control<TextBox>(form, "TessituraPassword").Text = "wrong";
             Click(form, "SyncEmails_Click");
+            Assert.False(Control<TextBox>(form, "ProgressReport").Visible);
+
+            // The chosen list is deleted in MailChimp before the sync asks for its members.
+            Control<TextBox>(form, "TessituraPassword").Text = ConfigurationManager.AppSettings["TessituraPassword"];
+            Control<MonthCalendar>(form, "LastSyncDate").SetDate(new DateTime(2026, 10, 15));
+            StandIn.MailChimpData["Lists"][1].Remove();
+            Click(form, "SyncEmails_Click");
+            Pump(() => Messages.Count == 3);
 
             Assert.Equal(new[]
             {
                 "Please make sure you've supplied all information before syncing e-mail addresses.",
-                "Invalid Tessitura username or password."
+                "Invalid Tessitura username or password.",
+                "Sync failed: Invalid MailChimp List ID: f6g7h8i9j0"
             }, Messages);
-            Assert.False(Control<TextBox>(form, "ProgressReport").Visible);
+            Assert.Equal(new DateTime(2026, 10, 15), Control<MonthCalendar>(form, "LastSyncDate").SelectionStart.Date);
         }
 
         [Fact]

@@ -60,12 +60,12 @@ namespace Tests
             }
         }
 
-        // Builds and shows SyncForm as Program does, and waits for its MailChimp lists.
-        protected SyncForm StartProgram()
+        // Builds and shows SyncForm as Program does, and waits for its MailChimp lists unless told not to.
+        protected SyncForm StartProgram(bool waitForLists = true)
         {
             program = new SyncForm();
             program.Show();
-            Pump(() => Control<ComboBox>(program, "MailChimpList").Enabled);
+            Pump(() => !waitForLists || Control<ComboBox>(program, "MailChimpList").Enabled);
             return program;
         }
 

@@ -31,7 +31,7 @@ namespace Tessitura_MailChimp
             this.components = new System.ComponentModel.Container();
             this.MailChimpList = new System.Windows.Forms.ComboBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.TessituraURLSet = new System.Windows.Forms.Button();
+            this.TessituraLogin = new System.Windows.Forms.Button();
             this.TessituraUserName = new System.Windows.Forms.TextBox();
             this.label4 = new System.Windows.Forms.Label();
             this.TessituraUserGroup = new System.Windows.Forms.TextBox();
@@ -88,15 +88,15 @@ namespace Tessitura_MailChimp
             this.label2.TabIndex = 4;
             this.label2.Text = "MailChimp List:";
             // 
-            // TessituraURLSet
+            // TessituraLogin
             // 
-            this.TessituraURLSet.Location = new System.Drawing.Point(565, 120);
-            this.TessituraURLSet.Name = "TessituraURLSet";
-            this.TessituraURLSet.Size = new System.Drawing.Size(75, 23);
-            this.TessituraURLSet.TabIndex = 7;
-            this.TessituraURLSet.Text = "Login";
-            this.TessituraURLSet.UseVisualStyleBackColor = true;
-            this.TessituraURLSet.Click += new System.EventHandler(this.TessituraURLSet_Click);
+            this.TessituraLogin.Location = new System.Drawing.Point(565, 120);
+            this.TessituraLogin.Name = "TessituraLogin";
+            this.TessituraLogin.Size = new System.Drawing.Size(75, 23);
+            this.TessituraLogin.TabIndex = 7;
+            this.TessituraLogin.Text = "Login";
+            this.TessituraLogin.UseVisualStyleBackColor = true;
+            this.TessituraLogin.Click += new System.EventHandler(this.TessituraLogin_Click);
             // 
             // TessituraUserName
             // 
@@ -408,7 +408,7 @@ namespace Tessitura_MailChimp
             this.Controls.Add(this.TessituraUserGroup);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.TessituraUserName);
-            this.Controls.Add(this.TessituraURLSet);
+            this.Controls.Add(this.TessituraLogin);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.MailChimpList);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -429,7 +429,7 @@ namespace Tessitura_MailChimp
 
         private System.Windows.Forms.ComboBox MailChimpList;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Button TessituraURLSet;
+        private System.Windows.Forms.Button TessituraLogin;
         private System.Windows.Forms.TextBox TessituraUserName;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.TextBox TessituraUserGroup;

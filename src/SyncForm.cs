@@ -33,7 +33,7 @@ namespace Tessitura_MailChimp
             return new UserCredentials(TessituraUserName.Text, TessituraUserGroup.Text, TessituraMachine, TessituraPassword.Text);
         }
 
-        private void TessituraURLSet_Click(object sender, EventArgs e)
+        private void TessituraLogin_Click(object sender, EventArgs e)
         {
             UserCredentials credentials = GetUserCredentials();
             RestResponse<AuthenticationResponse> authentication = RestClient.At(TessituraBaseURI + "Security/Authenticate/")

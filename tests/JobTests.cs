@@ -72,13 +72,13 @@ namespace Tests
             SyncForm form = StartProgram();
             ComboBox lists = Control<ComboBox>(form, "TessituraList");
             Control<TextBox>(form, "TessituraPassword").Text = "wrong";
-            Click(form, "TessituraURLSet_Click");
+            Click(form, "TessituraLogin_Click");
 
             Assert.Equal(new[] { "Invalid Tessitura user name or password." }, Messages);
             Assert.False(lists.Enabled);
 
             Control<TextBox>(form, "TessituraPassword").Text = ConfigurationManager.AppSettings["TessituraPassword"];
-            Click(form, "TessituraURLSet_Click");
+            Click(form, "TessituraLogin_Click");
 
             Assert.True(lists.Enabled);
             Assert.Equal(new[] { "Season subscribers 2026", "Donors", "Board members" }, Items(lists));
@@ -90,7 +90,7 @@ namespace Tests
             SyncForm form = StartProgram();
             Control<ComboBox>(form, "MailChimpList").SelectedIndex = 1;
             Control<ComboBox>(form, "MailChimpSegment").SelectedIndex = 1;
-            Click(form, "TessituraURLSet_Click");
+            Click(form, "TessituraLogin_Click");
             // Midnight in New York, the configured time zone, is 04:00 GMT.
             Control<MonthCalendar>(form, "LastSyncDate").SetDate(new DateTime(2026, 10, 15));
 
@@ -124,7 +124,7 @@ namespace Tests
             SyncForm form = StartProgram(waitForLists: false);
             Click(form, "SyncEmails_Click");
             Pump(() => Control<ComboBox>(form, "MailChimpList").Enabled);
-            Click(form, "TessituraURLSet_Click");
+            Click(form, "TessituraLogin_Click");
             Control<TextBox>(form, "TessituraPassword").Text = "wrong";
             Click(form, "SyncEmails_Click");
             Assert.False(Control<TextBox>(form, "ProgressReport").Visible);

@@ -415,7 +415,7 @@ namespace Tessitura_MailChimp
             this.MaximizeBox = false;
             this.Name = "SyncForm";
             this.Text = "Tessitura-MailChimp";
-            this.Load += new System.EventHandler(this.MainForm_Load);
+            this.Load += new System.EventHandler(this.SyncForm_Load);
             this.EMarketIndicator.ResumeLayout(false);
             this.EMarketIndicator.PerformLayout();
             this.KeywordBox.ResumeLayout(false);

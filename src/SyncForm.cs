@@ -142,7 +142,7 @@ namespace Tessitura_MailChimp
             LoadSegments();
         }
 
-        private void MainForm_Load(object sender, EventArgs e)
+        private void SyncForm_Load(object sender, EventArgs e)
         {
 
             System.Configuration.Configuration configFile = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
@@ -269,7 +269,7 @@ namespace Tessitura_MailChimp
             System.Configuration.Configuration configFile = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             AppSettingsSection settings = configFile.AppSettings;
             // Remove comes before Add because Add on an existing key would not replace its value.
-            // The stored format is read back by Convert.ToDateTime in MainForm_Load.
+            // The stored format is read back by Convert.ToDateTime in SyncForm_Load.
             settings.Settings.Remove("LastSyncDate");
             settings.Settings.Add("LastSyncDate", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             configFile.Save(ConfigurationSaveMode.Modified);

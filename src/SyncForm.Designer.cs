@@ -45,7 +45,7 @@ namespace Tessitura_MailChimp
             this.MailChimpSegment = new System.Windows.Forms.ComboBox();
             this.LastSyncDate = new System.Windows.Forms.MonthCalendar();
             this.label12 = new System.Windows.Forms.Label();
-            this.SubscribeTooltop = new System.Windows.Forms.ToolTip(this.components);
+            this.SubscribeTooltip = new System.Windows.Forms.ToolTip(this.components);
             this.label10 = new System.Windows.Forms.Label();
             this.EMarketSubscribe = new System.Windows.Forms.ComboBox();
             this.EMarketIndicator = new System.Windows.Forms.GroupBox();
@@ -220,7 +220,7 @@ namespace Tessitura_MailChimp
             this.label10.Size = new System.Drawing.Size(154, 13);
             this.label10.TabIndex = 40;
             this.label10.Text = "Subscribe Those with Emarket:";
-            this.SubscribeTooltop.SetToolTip(this.label10, "Only constituents with the selected e-market indicator will be subscribed to the MailChimp list and segment.");
+            this.SubscribeTooltip.SetToolTip(this.label10, "Only constituents with the selected e-market indicator will be subscribed to the MailChimp list and segment.");
             // 
             // EMarketSubscribe
             // 
@@ -231,7 +231,7 @@ namespace Tessitura_MailChimp
             this.EMarketSubscribe.Name = "EMarketSubscribe";
             this.EMarketSubscribe.Size = new System.Drawing.Size(413, 21);
             this.EMarketSubscribe.TabIndex = 39;
-            this.SubscribeTooltop.SetToolTip(this.EMarketSubscribe, "Only constituents with the selected e-market indicator will be subscribed to the MailChimp list and segment.");
+            this.SubscribeTooltip.SetToolTip(this.EMarketSubscribe, "Only constituents with the selected e-market indicator will be subscribed to the MailChimp list and segment.");
             // 
             // EMarketIndicator
             // 
@@ -443,7 +443,7 @@ namespace Tessitura_MailChimp
         private System.Windows.Forms.ComboBox MailChimpSegment;
         private System.Windows.Forms.MonthCalendar LastSyncDate;
         private System.Windows.Forms.Label label12;
-        private System.Windows.Forms.ToolTip SubscribeTooltop;
+        private System.Windows.Forms.ToolTip SubscribeTooltip;
         private System.Windows.Forms.GroupBox EMarketIndicator;
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.ComboBox EMarketUnsubscribe;

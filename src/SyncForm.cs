@@ -228,8 +228,8 @@ namespace Tessitura_MailChimp
                 return;
             }
 
-            NewSegmentForm naf = new NewSegmentForm(MailChimpAPIKey, MailChimpList.SelectedValue.ToString());
-            DialogResult resultOfThisForm = naf.ShowDialog();
+            NewSegmentForm newSegmentForm = new NewSegmentForm(MailChimpAPIKey, MailChimpList.SelectedValue.ToString());
+            DialogResult resultOfThisForm = newSegmentForm.ShowDialog();
 
             // If the dialog result was okay then updated the segment list
             if ( resultOfThisForm == System.Windows.Forms.DialogResult.OK )

@@ -7,8 +7,8 @@ using Xunit;
 
 namespace Tests
 {
-    // One test a job, driven through SyncForm as a user drives it.
-    public class JobTests : ProgramTest
+    // Each thing that the program offers a user, done through SyncForm as a user does it.
+    public class SyncFormTests : ProgramTest
     {
         [Fact]
         public void StartLoadsTheMailChimpListsNewestFirst()
